@@ -153,6 +153,13 @@ public class TSSdkManager
         // payamount goes as a Java int, so the Java method must take an int in third place.
         obJavaObject.Call("ShafaPay", price, goodsname, payamount, cpprivateinfo);	
     }
+
+    public void NordevelPaySDK(string price, string goodsname, int payamount, string cpprivateinfo)
+    {
+        AndroidJavaClass javaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject obJavaObject = javaClass.GetStatic<AndroidJavaObject>("currentActivity");
+        obJavaObject.Call("NordevelPay", price, goodsname, payamount, cpprivateinfo);
+    }
     public void HisensePaySDK(string price, string goodsId, string goodsname, string notifyurl, string packname, string appname)
     {
     }
