@@ -713,10 +713,7 @@ public class MainScene : MonoBehaviour
 			if(daiBi-3>=0)
             {
                 CreatMusic._CreatMusic.coinMusic();
-                for (int i = 0; i < 3; i++)
-                {
-                    TouBi();
-                }
+                TouBi();
                 daiBi -= 3;
                 TSSdkManager.getInstanse.buyPropReportSDK(daiBi.ToString(), "53", "18");
                 TSSdkManager.getInstanse.propBehaviorReportSDK("GetProps", "53");
