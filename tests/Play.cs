@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// A scene of the start, loaded in an empty world as the start loads it, stepped frame by frame; the screen lines
+/// A scene of the start (or none), loaded in an empty world as the start loads it, stepped frame by frame; the screen lines
 /// are kept. By default today's sign-in and timed rewards are already taken, so no panel covers the menu.
 /// </summary>
 public sealed class Play : IDisposable
@@ -30,7 +30,7 @@ public sealed class Play : IDisposable
         }
         if (prefs != null) prefs();
         Scenes.Register();
-        SceneManager.LoadScene(scene);
+        if (scene != null) SceneManager.LoadScene(scene);
     }
 
     public static void SetDay(DateTime day)
