@@ -7,7 +7,6 @@ namespace UnityEngine
     // The numbers are the ones that the scripts compare through GetHashCode.
     public enum KeyCode
     {
-        None = 0,
         Backspace = 8,
         Return = 13,
         Escape = 27,

@@ -67,7 +67,6 @@ namespace UnityEngine
                 if (!ownMaterial) { sharedMaterial = new Material(sharedMaterial); ownMaterial = true; }
                 return sharedMaterial;
             }
-            set { sharedMaterial = value; ownMaterial = true; }
         }
     }
 
@@ -85,7 +84,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return EngineLoop.frameTime; } }
-        public static float time { get { return (float)EngineLoop.time; } }
     }
 }
 
