@@ -47,6 +47,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
         static readonly string[] textFiles = { ".txt", ".json", ".xml", ".bytes", ".csv" };
         static readonly string[] soundFiles = { ".wav", ".ogg", ".mp3" };
+        static readonly string[] pictureFiles = { ".png" };
 
         /// <summary>The host: a prefab built outside the scene on its first load.</summary>
         public static void AddPrefab(string path, Func<GameObject> build)
@@ -81,20 +82,16 @@ namespace UnityEngine
             string name = Path.GetFileName(path);
             string dir = Path.Combine(folder, Path.GetDirectoryName(path) ?? "");
             if (!Directory.Exists(dir)) return null;
-            string[] files = Directory.GetFiles(dir, name + ".*");
-            Func<string[], string> file = kinds => files.FirstOrDefault(f => kinds.Contains(Path.GetExtension(f).ToLowerInvariant()));
-            if (type == typeof(TextAsset) && file(textFiles) != null)
-                return new TextAsset { name = name, text = File.ReadAllText(file(textFiles)) };
-            if (type == typeof(AudioClip) && file(soundFiles) != null)
-                return new AudioClip { name = name };
-            if ((type == typeof(Texture2D) || type == typeof(Texture)) && file(new[] { ".png" }) != null)
-            {
-                // Width and height are the big-endian numbers of the PNG header.
-                byte[] png = File.ReadAllBytes(file(new[] { ".png" }));
-                Func<int, int> number = at => png[at] << 24 | png[at + 1] << 16 | png[at + 2] << 8 | png[at + 3];
-                return new Texture2D(number(16), number(20)) { name = name };
-            }
-            return null;
+            string[] kinds = type == typeof(TextAsset) ? textFiles : type == typeof(AudioClip) ? soundFiles
+                : type == typeof(Texture2D) || type == typeof(Texture) ? pictureFiles : new string[0];
+            string found = Directory.GetFiles(dir, name + ".*").FirstOrDefault(f => kinds.Contains(Path.GetExtension(f).ToLowerInvariant()));
+            if (found == null) return null;
+            if (type == typeof(TextAsset)) return new TextAsset { name = name, text = File.ReadAllText(found) };
+            if (type == typeof(AudioClip)) return new AudioClip { name = name };
+            // Width and height are the big-endian numbers of the PNG header.
+            byte[] png = File.ReadAllBytes(found);
+            Func<int, int> number = at => png[at] << 24 | png[at + 1] << 16 | png[at + 2] << 8 | png[at + 3];
+            return new Texture2D(number(16), number(20)) { name = name };
         }
     }
 
