@@ -56,8 +56,6 @@ public class DollZhuaquPanduan : MonoBehaviour
             if (canvas.childCount == 0) //判断内容
             {
                 GameInfomation.wawaId = this.id;
-                // The id is added to wawaIdList a second time here, so the list can hold repeats.
-                GameInfomation.wawaIdList.Add(GameInfomation.wawaId);
                     GameObject resText = GameInfomation.createObj(canvas, "Prefab/ZhuazhuwawaTanchuang", Vector3.zero, Vector3.zero);
                 resText.gameObject.transform.localScale = new Vector3(1, 1, 1);
                 

@@ -105,6 +105,7 @@ public class RoundTests
             ZhuazhuwawaTanchuang popup = main.ZhuazhuWawaTanchuang.GetComponentInChildren<ZhuazhuwawaTanchuang>();
             Assert.Equal("恭喜你，抓住了" + GameConfigure.dollData.getDollInfoForID(firstId + "").Doll_name, popup.ZhuazhuwawaTanchuangText.text);
             Assert.Equal(firstId + "", popup.ZhuazhuWawaTanchuangIcon.sprite.name);
+            Assert.Equal(new[] { firstId }, GameInfomation.wawaIdList);
             Assert.Equal(6, main.WawaList.childCount);
             first.localPosition = chute;
             play.Run(0.1f);
