@@ -74,7 +74,6 @@ public class QizhongjiCS : MonoBehaviour {
         {
             yield return null;
         }
-        yield return StartCoroutine(downZhua());
     }
 
     private void hookDown()

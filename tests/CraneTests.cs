@@ -48,6 +48,9 @@ public class CraneTests
             Mouse(() => Input.MouseDrag(36));
             Assert.Equal(-2f, hook.localPosition.x);
             Mouse(Input.MouseRelease);
+            float top = hook.localPosition.y;
+            play.Run(0.5f);
+            Assert.InRange(top - hook.localPosition.y, 1.4f, 1.6f);
             Until(() => hook.localPosition.y < 0);
             float lowest = 0;
             Until(() => { lowest = Math.Min(lowest, hook.localPosition.y); return hook.localPosition.y > 3.2f; });
