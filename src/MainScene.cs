@@ -194,6 +194,10 @@ public class MainScene : MonoBehaviour
                 nnoon = 0;
                 nafternoon = 0;
                 nevening = 0;
+                PlayerPrefs.SetInt("mdaily", ndaily);
+                PlayerPrefs.SetInt("mnoon", nnoon);
+                PlayerPrefs.SetInt("mafternoon", nafternoon);
+                PlayerPrefs.SetInt("mevening", nevening);
             }
             else
             {

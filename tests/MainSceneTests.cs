@@ -101,6 +101,13 @@ public class MainSceneTests
             Assert.Equal("夜间：20:30-22:30", play.Main.JinBILingquTime.text);
             Assert.False(Offered(play.Main, 22, 31));
         }
+        // A new day's first start, outside the periods, then the check at a round's end: yesterday's claims are gone.
+        using (Play play = new Play(prefs: () => Play.SetDay(DateTime.Now.AddDays(-1))))
+        {
+            play.Run(0.1f);
+            play.Main.GetNowTime();
+            Assert.True(Offered(play.Main, 12, 0));
+        }
     }
 
     [Fact]
