@@ -293,9 +293,9 @@ public class MainScene : MonoBehaviour
         Event e = Event.current;
         if (e.isKey && e.type == EventType.KeyDown)
         {
-            switch (e.keyCode.GetHashCode())
+            switch (e.keyCode)
             {
-                case 273:
+                case KeyCode.UpArrow:
                     addEventdirectionBtn("up");
                     if (isMove)
                     {
@@ -303,7 +303,7 @@ public class MainScene : MonoBehaviour
                         CreatMusic._CreatMusic.moveMusic();
                     }
                     break;
-                case 274:
+                case KeyCode.DownArrow:
                     addEventdirectionBtn("down");
                     if (isMove)
                     {
@@ -311,7 +311,7 @@ public class MainScene : MonoBehaviour
                         CreatMusic._CreatMusic.moveMusic();
                     }
                     break;
-                case 276:
+                case KeyCode.LeftArrow:
                     addEventdirectionBtn("left");
                     if (isMove)
                     {
@@ -319,7 +319,7 @@ public class MainScene : MonoBehaviour
                         CreatMusic._CreatMusic.moveMusic();
                     }
                     break;
-                case 275:
+                case KeyCode.RightArrow:
                     addEventdirectionBtn("right");
                     if (isMove)
                     {
@@ -327,50 +327,50 @@ public class MainScene : MonoBehaviour
                         CreatMusic._CreatMusic.moveMusic();
                     }
                     break;
-                case 330:
+                case KeyCode.JoystickButton0:
                     if (Input.GetKeyDown(KeyCode.JoystickButton0))
                     {
                         addEventEnterBtn();
                     }
                     break;
-                case 350:
+                case KeyCode.Joystick1Button0:
                     if (Input.GetKeyDown(KeyCode.JoystickButton0))
                     {
                         addEventEnterBtn();
                     }
                     break;
-                case 370:
+                case KeyCode.Joystick2Button0:
                     addEventEnterBtn();
                     break;
-                case 390:
+                case KeyCode.Joystick3Button0:
                     addEventEnterBtn();
                     break;
-                case 10:
+                case (KeyCode)10:
                     addEventEnterBtn();
                     break;
-                case 13:
+                case KeyCode.Return:
                     addEventEnterBtn();
                     break;
 
-                case 331:
+                case KeyCode.JoystickButton1:
                     addEventEscBtn();
                     break;
-                case 8:
+                case KeyCode.Backspace:
                     addEventEscBtn();
                     break;
-                case 27:
+                case KeyCode.Escape:
                     addEventEscBtn();
                     break;
             }
         }
         if (e.isKey && e.type == EventType.KeyUp)
         {
-            switch (e.keyCode.GetHashCode())
+            switch (e.keyCode)
             {
-                case 273:
-                case 274:
-                case 275:
-                case 276:
+                case KeyCode.UpArrow:
+                case KeyCode.DownArrow:
+                case KeyCode.RightArrow:
+                case KeyCode.LeftArrow:
                     UpAnxia.gameObject.SetActive(false);
                     DownAnxia.gameObject.SetActive(false);
                     LeftAnxia.gameObject.SetActive(false);

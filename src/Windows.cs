@@ -75,59 +75,58 @@ public class Windows:MonoBehaviour
             return;
         }
 		if (e.isKey == true && e.type == EventType.KeyDown ) {
-			switch(e.keyCode.GetHashCode()) 
+			switch(e.keyCode) 
 			{
-            // Up Arrow
-			case 273: //up
+			case KeyCode.UpArrow:
 				addEventdirectionBtn("up");
 				// Only the up arrow updates the keyDown and keyUp pair.
 				keyDown=true;
 				keyUp=false;
                 break;
-			case 274: //down
+			case KeyCode.DownArrow:
 				addEventdirectionBtn("down");
                 break;
 
-			case 276: //left
+			case KeyCode.LeftArrow:
 				addEventdirectionBtn("left");
                 break;
 
-			case 275: //right
+			case KeyCode.RightArrow:
 				addEventdirectionBtn("right");
                 break;
-			case 330:
+			case KeyCode.JoystickButton0:
 				// These codes count as Enter only if JoystickButton0 also went down this frame.
 				if(Input.GetKeyDown(KeyCode.JoystickButton0)){
 					addEventEnterBtn();
 				}
 				break;
-			case 350:
+			case KeyCode.Joystick1Button0:
 				if(Input.GetKeyDown(KeyCode.JoystickButton0)){
 					addEventEnterBtn();
 				}
 				break;
-			case 370:
+			case KeyCode.Joystick2Button0:
 				addEventEnterBtn();
                 break;
-			case 390:
+			case KeyCode.Joystick3Button0:
 				addEventEnterBtn();
                 break;
-            case 10:
+            case (KeyCode)10:
 				addEventEnterBtn(); 
                 break;
-			case 13: // return
+			case KeyCode.Return:
 				addEventEnterBtn();
                 break;
-			case 331:
+			case KeyCode.JoystickButton1:
 				addEventEscBtn();
                 break;
-			case 8:
+			case KeyCode.Backspace:
 				addEventEscBtn();
                 break;
-			case 27:
+			case KeyCode.Escape:
 				addEventEscBtn();
                 break;
-			case 319:
+			case KeyCode.Menu:
 				addEventMenuBtn();
                 break;
 			}

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    // The numbers are the ones that the scripts compare through GetHashCode.
+    // Unity's numbers for the keys that the scripts handle; Windows shows them through GetHashCode.
     public enum KeyCode
     {
         Backspace = 8,
