@@ -154,11 +154,11 @@ public class MainScene : MonoBehaviour
 
     public void GetNowTime()
     {
-        mYear = int.Parse(System.DateTime.Now.Year.ToString());
-        mMonth = int.Parse(System.DateTime.Now.Month.ToString());
-        mDay = int.Parse(System.DateTime.Now.Day.ToString());
-        mHour = int.Parse(System.DateTime.Now.Hour.ToString());
-        mMinute = int.Parse(System.DateTime.Now.Minute.ToString());
+        mYear = System.DateTime.Now.Year;
+        mMonth = System.DateTime.Now.Month;
+        mDay = System.DateTime.Now.Day;
+        mHour = System.DateTime.Now.Hour;
+        mMinute = System.DateTime.Now.Minute;
         if (PlayerPrefs.HasKey("mdaily"))
         {
             ndaily = PlayerPrefs.GetInt("mdaily");
