@@ -36,7 +36,6 @@ public class CatcherData
         // Returns null for an unknown id, so callers must check before use.
         if (Catcher.TryGetValue(id, out info))
         {
-            info = Catcher[id];
             return info;
         }
         return null;

@@ -33,7 +33,6 @@ public class DollData
         // Returns null when the id is absent.
         if (Doll.TryGetValue(id, out info))
         {
-            info = Doll[id];
             return info;
         }
         return null;

@@ -22,7 +22,6 @@ public class GroupData
         // Returns null when the id is absent.
         if (Group.TryGetValue(id, out info))
         {
-            info = Group[id];
             return info;
         }
         return null;

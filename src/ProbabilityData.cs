@@ -22,7 +22,6 @@ public class ProbabilityData
         // Returns null when the id is absent.
         if (Probability.TryGetValue(id, out info))
         {
-            info = Probability[id];
             return info;
         }
         return null;
