@@ -39,9 +39,8 @@ public class DollZhuaquPanduan : MonoBehaviour
             GameInfomation.wawaId = id;
             // The id sent with the role report is the doll id offset by 421, e.g. id 5 sends
             // "426".
-            int abc = GameInfomation.wawaId + 421;
             //角色创建
-            TSSdkManager.getInstanse.useRoleReportSDK("1", (abc).ToString());
+            TSSdkManager.getInstanse.useRoleReportSDK("1", (GameInfomation.wawaId + 421).ToString());
          
 
             //副本调用

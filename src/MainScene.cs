@@ -635,7 +635,7 @@ public class MainScene : MonoBehaviour
                             GameInfomation.DisZhuazhuWawaTanchuang = true;
                             GameInfomation.isZhuazhuWawa = true;
                             CreatMusic._CreatMusic.UIMusic();
-                            GameObject toubiobj = GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
+                            GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
                             hongxian.gameObject.SetActive(true);
                             daiBi -= 1;
                             CreatMusic._CreatMusic.coinMusic();
@@ -873,17 +873,17 @@ public class MainScene : MonoBehaviour
     /// </summary>
     public void TouBi()
     {
-        GameObject toubiobj = GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
+        GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
         Invoke("TouBi1", 0.1f);
     }
     public void TouBi1()
     {
-        GameObject toubiobj = GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
+        GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
         Invoke("TouBi2", 0.1f);
     }
     public void TouBi2()
     {
-        GameObject toubiobj = GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
+        GameInfomation.createObj(toubiImg, "Prefab/JinBiImg", new Vector3(-790, 167, 0), Vector3.zero);
     }
     IEnumerator Down()
     {
@@ -1068,7 +1068,6 @@ public class MainScene : MonoBehaviour
                 int h1 = int.Parse(_probability.Pro_DollR8[0]);
                 int h2 = int.Parse(_probability.Pro_DollR8[1]);
                 Pro_DollR = UnityEngine.Random.Range(1, 10001);
-                List<int> wawaQuanzhong = new List<int>();
                 if (Pro_DollR >= a1 && Pro_DollR < a2)
                 {
                     DollId = 0;
@@ -1121,7 +1120,7 @@ public class MainScene : MonoBehaviour
                         break;
                 }
                 DollInfo _wawa = GameConfigure.dollData.getDollInfoForID(wawaList[DollId] + string.Empty);
-                GameObject wawa = GameInfomation.createObj(WawaList, "doll/" + _wawa.Doll_prefab, new Vector3(x, y, z), new Vector3(0, 180, 0));
+                GameInfomation.createObj(WawaList, "doll/" + _wawa.Doll_prefab, new Vector3(x, y, z), new Vector3(0, 180, 0));
             }
             wawaList.Clear();
         }
