@@ -55,8 +55,8 @@ public class DollZhuaquPanduan : MonoBehaviour
             if (canvas.childCount == 0) //判断内容
             {
                 GameInfomation.wawaId = this.id;
-                    GameObject resText = GameInfomation.createObj(canvas, "Prefab/ZhuazhuwawaTanchuang", Vector3.zero, Vector3.zero);
-                resText.gameObject.transform.localScale = new Vector3(1, 1, 1);
+                GameObject tanchuang = GameInfomation.createObj(canvas, "Prefab/ZhuazhuwawaTanchuang", Vector3.zero, Vector3.zero);
+                tanchuang.transform.localScale = Vector3.one;
                 
 
             }

@@ -49,22 +49,22 @@ public class GameInfomation
 
        // Loads the prefab from Resources by path, so url must name a GameObject under a Resources
        // folder.
-       GameObject tempaa =Object.Instantiate(Resources.Load(url, typeof(GameObject))) as GameObject;
+       GameObject newobj =Object.Instantiate(Resources.Load(url, typeof(GameObject))) as GameObject;
 
 
 
        if (parent != null)
        {
            // With no parent, the object stays at scene root and pos and rot are world-relative.
-           tempaa.transform.parent = parent;
+           newobj.transform.parent = parent;
        }
 
        // Position and rotation are set after parenting, so they are relative to the new parent.
-       tempaa.transform.localPosition = pos;
-       tempaa.transform.localRotation = Quaternion.Euler(rot);
+       newobj.transform.localPosition = pos;
+       newobj.transform.localRotation = Quaternion.Euler(rot);
 
 
-       return tempaa;
+       return newobj;
    }
 
 }
