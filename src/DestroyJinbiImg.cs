@@ -28,7 +28,7 @@ public class DestroyJinbiImg : MonoBehaviour {
         {
             // Cleared before Destroy so Update stops calling TouBi during the rest of this frame.
             toubi = false;
-            Destroy(this.gameObject.gameObject);
+            Destroy(this.gameObject);
         }
     }
 }

@@ -21,7 +21,7 @@ public class DestroyWawa : MonoBehaviour
                 {
                     // Destroyed immediately rather than at end of frame, so later checks this
                     // frame no longer see it.
-                    DestroyImmediate(this.gameObject.gameObject);
+                    DestroyImmediate(this.gameObject);
                 }
             }
         }
