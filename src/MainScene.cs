@@ -470,8 +470,8 @@ public class MainScene : MonoBehaviour
                     }
                     if (Enter == true && escEnteri > 0 && !isWall)
                     {
-                        aaa();
-                        bbb();
+                        btnObjEnter();
+                        startDown();
                     }
                 }
                 else if (ExitObj.gameObject.activeSelf)
@@ -618,7 +618,7 @@ public class MainScene : MonoBehaviour
         isWall = false;
     }
 
-    public void aaa()
+    public void btnObjEnter()
     {
         Enteri++;
         if (btnObj.gameObject.activeSelf)
@@ -684,12 +684,12 @@ public class MainScene : MonoBehaviour
                     }
                     break;
                 case 2:
-                    cc();
+                    refreshEnter();
                     break;
             }
         }
     }
-    public void bbb()
+    public void startDown()
     {
         if (Enteri == 4 && !JinBiGoumai.gameObject.activeSelf && !MeiriDenglu.gameObject.activeSelf && !JinBILingqu.gameObject.activeSelf)
         {
@@ -709,7 +709,7 @@ public class MainScene : MonoBehaviour
         }
         
     }
-    public void cc()
+    public void refreshEnter()
     {
         if (Enteri == 2)
         {
