@@ -26,8 +26,8 @@ public class MainScene : MonoBehaviour
     bool isLeft = false;
     bool isFront = false;
     bool isUpMusic = true;
-    float ii = 0.3f;
-    float kk = 0.4f;
+    float autoStep = 0.3f;
+    float keyStep = 0.4f;
     bool Enter = true;
     bool escEnter = false;
     int escEnteri = 0;
@@ -413,31 +413,31 @@ public class MainScene : MonoBehaviour
                 case "up":
                     if (zhua.gameObject.transform.localPosition.z < 5)
                     {
-                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z + kk);
-                        Tiegun.gameObject.transform.localPosition = new Vector3(Tiegun.gameObject.transform.localPosition.x, Tiegun.gameObject.transform.localPosition.y, Tiegun.gameObject.transform.localPosition.z + kk);
-                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z + kk);
+                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z + keyStep);
+                        Tiegun.gameObject.transform.localPosition = new Vector3(Tiegun.gameObject.transform.localPosition.x, Tiegun.gameObject.transform.localPosition.y, Tiegun.gameObject.transform.localPosition.z + keyStep);
+                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z + keyStep);
                     }
                     break;
                 case "down":
                     if (zhua.gameObject.transform.localPosition.z >= -4)
                     {
-                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z - kk);
-                        Tiegun.gameObject.transform.localPosition = new Vector3(Tiegun.gameObject.transform.localPosition.x, Tiegun.gameObject.transform.localPosition.y, Tiegun.gameObject.transform.localPosition.z - kk);
-                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z - kk);
+                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z - keyStep);
+                        Tiegun.gameObject.transform.localPosition = new Vector3(Tiegun.gameObject.transform.localPosition.x, Tiegun.gameObject.transform.localPosition.y, Tiegun.gameObject.transform.localPosition.z - keyStep);
+                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z - keyStep);
                     }
                     break;
                 case "left":
                     if (zhua.gameObject.transform.localPosition.x > -5)
                     {
-                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x - kk, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z);
-                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x - kk, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z);
+                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x - keyStep, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z);
+                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x - keyStep, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z);
                     }
                     break;
                 case "right":
                     if (zhua.gameObject.transform.localPosition.x <= 4)
                     {
-                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x + kk, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z);
-                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x + kk, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z);
+                        zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x + keyStep, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z);
+                        Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x + keyStep, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z);
                     }
                     break;
             }
@@ -891,7 +891,7 @@ public class MainScene : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         if (isDown)
         {
-            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y - ii, zhua.gameObject.transform.localPosition.z);
+            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y - autoStep, zhua.gameObject.transform.localPosition.z);
             if (GameInfomation.isTriggerWawa == true)
             {
                 isTriggerWawa = true;
@@ -914,7 +914,7 @@ public class MainScene : MonoBehaviour
         yield return new WaitForSeconds(2f);
         if (zhua.gameObject.transform.localPosition.y < 45)
         {
-            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y + ii, zhua.gameObject.transform.localPosition.z);
+            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y + autoStep, zhua.gameObject.transform.localPosition.z);
         }
         else if (zhua.gameObject.transform.localPosition.y >= 45)
         {
@@ -929,8 +929,8 @@ public class MainScene : MonoBehaviour
         if (zhua.gameObject.transform.localPosition.x > -4.5f)
         {
 
-            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x - ii, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z);
-            Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x - ii, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z);
+            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x - autoStep, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z);
+            Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x - autoStep, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z);
         }
         else if (zhua.gameObject.transform.localPosition.x <= -4.5f)
         {
@@ -946,9 +946,9 @@ public class MainScene : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         if (zhua.gameObject.transform.localPosition.z < 4.5f)
         {
-            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z + ii);
-            Tiegun.gameObject.transform.localPosition = new Vector3(Tiegun.gameObject.transform.localPosition.x, Tiegun.gameObject.transform.localPosition.y, Tiegun.gameObject.transform.localPosition.z + ii);
-            Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z + ii);
+            zhua.gameObject.transform.localPosition = new Vector3(zhua.gameObject.transform.localPosition.x, zhua.gameObject.transform.localPosition.y, zhua.gameObject.transform.localPosition.z + autoStep);
+            Tiegun.gameObject.transform.localPosition = new Vector3(Tiegun.gameObject.transform.localPosition.x, Tiegun.gameObject.transform.localPosition.y, Tiegun.gameObject.transform.localPosition.z + autoStep);
+            Hezi.gameObject.transform.localPosition = new Vector3(Hezi.gameObject.transform.localPosition.x, Hezi.gameObject.transform.localPosition.y, Hezi.gameObject.transform.localPosition.z + autoStep);
         }
         else
         {
