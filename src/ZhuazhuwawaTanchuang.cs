@@ -74,7 +74,7 @@ public class ZhuazhuwawaTanchuang : MonoBehaviour {
         }
 
         //播放几秒钟的弹框
-        InvokeRepeating("fff",0.1f,0.5f);
+        InvokeRepeating("showWawa",0.1f,0.5f);
 
 
         // Set back to true, but isZhuazhuWawa is already false, so Update only clears it.
@@ -86,7 +86,7 @@ public class ZhuazhuwawaTanchuang : MonoBehaviour {
     /// <summary>
     /// 抓娃娃时弹出窗口的方法
     /// </summary>
-    public void fff()
+    public void showWawa()
     {
 
         //设置弹框的抓到的娃娃的图片和文字介绍
