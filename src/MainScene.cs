@@ -1010,8 +1010,8 @@ public class MainScene : MonoBehaviour
         float x2 = zhuazi.gameObject.transform.localPosition.x;
         float y1 = cube.gameObject.transform.localPosition.y;
         float y2 = zhuazi.gameObject.transform.localPosition.y;
-        float zzz = (x1 - x2) * (x1 - x2) + (y1 - y2) * (y1 - y2);
-        float AB = Mathf.Sqrt(zzz);
+        float ABSquared = (x1 - x2) * (x1 - x2) + (y1 - y2) * (y1 - y2);
+        float AB = Mathf.Sqrt(ABSquared);
         fx = Mathf.Exp((AB * AB / 2) * -1);
         Debug.Log(fx + "   fx");
     }
@@ -1100,8 +1100,8 @@ public class MainScene : MonoBehaviour
                 {
                     DollId = 7;
                 }
-                int yy = UnityEngine.Random.Range(1, 4);
-                switch (yy)
+                int area = UnityEngine.Random.Range(1, 4);
+                switch (area)
                 {
                     case 1:
                         x = UnityEngine.Random.Range(-3.5f, 1f);
