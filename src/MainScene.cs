@@ -41,10 +41,10 @@ public class MainScene : MonoBehaviour
     public BtnChangeTool ExitObj;
     int Esci = 0;
     public GameObject MeiriDenglu;
-    public UnityEngine.UI.Image MeiriDengluPlayImg;
-    public UnityEngine.UI.Image MeiriDengluPlayImg7;
-    public List<UnityEngine.UI.Image> MeiriDengluImg = new List<UnityEngine.UI.Image>();
-    public List<UnityEngine.UI.Image> MeiriDengluPlayImgList = new List<UnityEngine.UI.Image>();
+    public Image MeiriDengluPlayImg;
+    public Image MeiriDengluPlayImg7;
+    public List<Image> MeiriDengluImg = new List<Image>();
+    public List<Image> MeiriDengluPlayImgList = new List<Image>();
     public GameObject JinBILingqu;
     public Text JinBILingquTime;
     int wawaNum = 0;
