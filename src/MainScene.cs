@@ -48,7 +48,6 @@ public class MainScene : MonoBehaviour
     public GameObject JinBILingqu;
     public Text JinBILingquTime;
     int wawaNum = 0;
-    int daibi = 20;
     public Text daiBiText;
     int daiBi = 20;
     public Text jinbiText;
@@ -143,8 +142,7 @@ public class MainScene : MonoBehaviour
         GetNowTime();
         if (PlayerPrefs.HasKey("daiBi"))
         {
-            daibi = PlayerPrefs.GetInt("daiBi");
-            daiBi = daibi;
+            daiBi = PlayerPrefs.GetInt("daiBi");
         }
         daiBiText.text = daiBi.ToString();
         jinbiText.text = "x" + daiBi.ToString();
