@@ -37,12 +37,12 @@ public class QizhongjiCS : MonoBehaviour {
 	        }
 	        else if (Input.GetMouseButton(0))
 	        {
-	            var dt = Input.mousePosition.x - dianX;    //左右位置偏移
-                if (Mathf.Abs(dt) > 0.1f)
+	            var dx = Input.mousePosition.x - dianX;    //左右位置偏移
+                if (Mathf.Abs(dx) > 0.1f)
 	            {
 	                // The offset is from the hook's start x, not the last frame: a 96-pixel drag
 	                // gives yuandianX + 3.
-	                hookV.x = yuandianX + dt/32;
+	                hookV.x = yuandianX + dx/32;
 
 	                // Positions outside -6..6 are not applied, so the hook stays at its last
 	                // allowed x.
